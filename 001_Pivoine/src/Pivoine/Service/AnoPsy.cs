@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Etape1Net;
-using QUATEVIA.API.Control;
 using System.IO;
 using System.Data;
 using System.Data.OleDb;

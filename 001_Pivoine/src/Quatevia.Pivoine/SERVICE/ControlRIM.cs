@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using Quatevia.Pivoine.DAL;
 using System.Configuration;
-using QUATEVIA.API.PP.CIM.H;
-using QUATEVIA.API.PP.UTILS.Log;
 using Quatevia.PIVOINE.COMMON;
 using System.IO;
 using System.Data;
@@ -331,7 +329,7 @@ namespace Quatevia.PIVOINE.SERVICE
                     List<Format> listformat = new List<Format>();
                     
                     listformat.Add(new Format("NOBS", 8, DbType.Int32, true));
-                    listformat.Add(new Format("NOSEQ", 1, DbType.Int32, true));
+                    listformat.Add(new Format("NOSEQ", TypeRIM == "rps" ? 2 : 1, DbType.Int32, true));
                     listformat.Add(new Format("DIAG", 8, DbType.String, true));
 
                     PivoineManager.trace("debut insertion partie variable" + TypeRIM);

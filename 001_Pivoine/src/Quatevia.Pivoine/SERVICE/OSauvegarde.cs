@@ -1,6 +1,5 @@
 using System;
 using Quatevia.PIVOINE.COMMON;
-using QUATEVIA.API.PP.CIM.H;
 using System.IO;
 
 using QUATEVIA.API.PP.Commun.Utils;

@@ -86,7 +86,7 @@ namespace Quatevia.PIVOINE.SERVICE
                 p.FINESS = Utils.LireFINESS();
                 p.FileToProcess = _fichierRPA;
                 p.ErrorFile = _repTrav
-                    + ConfigurationSettings.AppSettings["REP_LOG"]
+                    + ConfigurationSettings.AppSettings["REP_ERR"]
                     + ConfigurationSettings.AppSettings["LISTE_ERREUR_ENREGIST_PRE_RPA"];
                 p.ResultFile = _rpa_tt;
                 
