@@ -833,7 +833,7 @@ namespace Quatevia.PIVOINE
             try
             {
                 if (File.Exists(_repTrav + @"\doc\pivoine.pdf"))
-                    Process.Start(_repTrav + @"\doc\pivoine.pdf");
+                    Process.Start("xdg-open", "\"" + _repTrav + @"\doc\pivoine.pdf" + "\"");
                 else
                     MessageBox.Show("La documentation n'est pas présente, votre installation doit être incomplète.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
@@ -913,7 +913,7 @@ namespace Quatevia.PIVOINE
         {
             if (File.Exists(_repTrav + ConfigurationSettings.AppSettings["REP_LOG"] + sNomFicLog))
             {
-                Process.Start(_repTrav + ConfigurationSettings.AppSettings["REP_LOG"] + sNomFicLog);
+                Process.Start("xdg-open", "\"" + _repTrav + ConfigurationSettings.AppSettings["REP_LOG"] + sNomFicLog + "\"");
             }
             else
             {
@@ -1190,12 +1190,12 @@ namespace Quatevia.PIVOINE
 
                 int statut = Utils.LireStatut();
 
-                if (statut.ToString() == Parametre.STATUT_DGF)
+                if (statut.ToString() == ParametreIni.STATUT_DGF)
                 {
                     rdbDGF.Checked = true;
                     rdbOQN.Checked = false;
                 }
-                else if (statut.ToString() == Parametre.STATUT_OQN)
+                else if (statut.ToString() == ParametreIni.STATUT_OQN)
                 {
                     rdbDGF.Checked = false;
                     rdbOQN.Checked = true;
@@ -1343,12 +1343,12 @@ namespace Quatevia.PIVOINE
         {
             try
             {
-                int iStatut = Convert.ToInt32(Parametre.STATUT_DGF);
+                int iStatut = Convert.ToInt32(ParametreIni.STATUT_DGF);
                 int iTrimestre = 0;
                 
                 if (rdbOQN.Checked)
                 {
-                    iStatut = Convert.ToInt32(Parametre.STATUT_OQN);
+                    iStatut = Convert.ToInt32(ParametreIni.STATUT_OQN);
 
                 }
 

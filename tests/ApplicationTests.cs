@@ -1,0 +1,197 @@
+using System;
+using System.Configuration;
+using System.Diagnostics;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Quatevia.Commun.ParametrageRepertoire;
+using Quatevia.Commun.ParametrageRepertoire.Properties;
+using Quatevia.PIVOINE.SERVICE;
+using Xunit;
+
+namespace Quatevia.PIVOINE.Tests
+{
+    /// <summary>
+    /// La fenêtre principale et ses fenêtres, pilotées par leur propre code (sans les boîtes de dialogue).
+    /// </summary>
+    public class ApplicationTests : IDisposable
+    {
+        private readonly RepertoireTravail rep = new RepertoireTravail();
+
+        public void Dispose()
+        {
+            rep.Dispose();
+        }
+
+        private static object Appeler(object objet, string methode, params object[] args)
+        {
+            return objet.GetType().GetMethod(methode, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(objet, args);
+        }
+
+        private static T Champ<T>(object objet, string nom)
+        {
+            return (T)objet.GetType().GetField(nom, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(objet);
+        }
+
+        private static void Affecter(object objet, string nom, object valeur)
+        {
+            objet.GetType().GetField(nom, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(objet, valeur);
+        }
+
+        private static string Installation
+        {
+            get { return Path.GetFullPath(Path.Combine(RepertoireTravail.Installation, "..", "..", "..", "003_PIVOINE", "bin", "Debug")); }
+        }
+
+        [Fact]
+        public void Traiter_produit_l_archive_rimp_et_les_sauvegardes()
+        {
+            Utils.SaveFINESS("750000011", "750000011", "750000029");
+            string sauvegarde = Settings.Default.RepertoireSauvegarde;
+            Settings.Default.RepertoireSauvegarde = "";
+            try
+            {
+                using (frmPivoine frm = new frmPivoine())
+                {
+                    Affecter(frm, "_repTrav", rep.Chemin);
+                    Affecter(frm, "_repInst", Installation);
+                    Champ<RadioButton>(frm, "rdbDGF").Checked = true;
+                    Champ<ComboBox>(frm, "cbxMoisTraitement").Items.AddRange(new object[] { "Mars", "Juin", "Septembre", "Décembre", "Annuel" });
+                    Champ<ComboBox>(frm, "cbxMoisTraitement").SelectedIndex = 0;
+                    Champ<ComboBox>(frm, "cbxAnneeTraitement").Items.Add("2024");
+                    Champ<ComboBox>(frm, "cbxAnneeTraitement").SelectedIndex = 0;
+                    Champ<TextBox>(frm, "txtFichierRPS").Text = RepertoireTravail.Donnee("rps.txt");
+                    Champ<TextBox>(frm, "txtFichierRPA").Text = RepertoireTravail.Donnee("rpa.txt");
+                    Champ<TextBox>(frm, "txtFichierAnoHosp").Text = RepertoireTravail.Donnee("anohosp.txt");
+                    Champ<TextBox>(frm, "txtFichierHospPmsi").Text = RepertoireTravail.Donnee("hosppmsi.txt");
+
+                    // mêmes étapes que btnTraiter_Click
+                    Appeler(frm, "Clean_All");
+                    Appeler(frm, "MAJ_Params");
+                    TraitementRPS rps = new TraitementRPS();
+                    rps.BDgf = true; rps.Annee = 2024; rps.IndexCombo = 0; rps.RepTrav = rep.Chemin;
+                    rps.FichierRPS = RepertoireTravail.Donnee("rps.txt");
+                    rps.FichierAnoHosp = RepertoireTravail.Donnee("anohosp.txt");
+                    rps.FichierHospPmsi = RepertoireTravail.Donnee("hosppmsi.txt");
+                    rps.Tt_Preli_RPS();
+                    rps.Anonymiser_RPS();
+                    rps.Chainer_RPS();
+                    TraitementRPA rpa = new TraitementRPA();
+                    rpa.BDgf = true; rpa.Annee = 2024; rpa.IndexComboTrimestre = 0; rpa.RepTrav = rep.Chemin;
+                    rpa.FichierRPA = RepertoireTravail.Donnee("rpa.txt");
+                    rpa.Tt_Preli_RPA();
+                    rpa.Anonymiser_RPA();
+                    Appeler(frm, "GestLogGen");
+                    Appeler(frm, "GenExp");
+                    Appeler(frm, "GestFicSauv");
+                    Appeler(frm, "SupprFicExp");
+                }
+            }
+            finally
+            {
+                Settings.Default.RepertoireSauvegarde = sauvegarde;
+            }
+
+            string[] export = Directory.GetFiles(Path.Combine(rep.Chemin, "export"));
+            Assert.Equal(new[] { "750000011.2024.3.rimp.zip" }, export.Select(f => Path.GetFileName(f.Replace('\\', '/'))));
+            using (ZipArchive archive = ZipFile.OpenRead(export[0]))
+            using (ZipArchive data = new ZipArchive(archive.GetEntry("Data.zip").Open()))
+            {
+                string[] noms = data.Entries.Select(e => e.Name).OrderBy(n => n).ToArray();
+                Assert.Equal(new[] { "750000011.2024.3.ano", "750000011.2024.3.ctla", "750000011.2024.3.ctls", "750000011.2024.3.r3a", "750000011.2024.3.rpsa" }, noms);
+            }
+            string[] sauvegardes = Directory.GetFiles(Path.Combine(rep.Chemin, "sauvegarde"), "*.zip", SearchOption.AllDirectories);
+            Assert.Single(sauvegardes, f => f.EndsWith(".in.zip"));
+            Assert.Single(sauvegardes, f => f.EndsWith(".out.zip"));
+            using (ZipArchive entrees = ZipFile.OpenRead(sauvegardes.Single(f => f.EndsWith(".in.zip"))))
+            {
+                Assert.Contains(entrees.Entries, e => e.Name == "750000011.2024.3.rps.txt");
+            }
+        }
+
+        [Fact]
+        public void Demarrage_refuse_une_installation_modifiee()
+        {
+            string[] six = { "atihutils.dll", "ControlIntegrite.dll", "crcmagic.dll", "GestionArchivePOP.dll", "pivoine.exe", "verifCRC.dll" };
+            Configuration config = ConfigurationManager.OpenExeConfiguration(Path.Combine(Installation, "pivoine.exe"));
+            Assert.Equal(UtilPOP.ControlIntegrite.CalculVersion(six.Select(f => Path.Combine(Installation, f)).ToArray()), config.AppSettings.Settings["SIGNATURE"].Value);
+
+            string copie = Path.Combine(rep.Chemin, "installation");
+            Directory.CreateDirectory(copie);
+            foreach (string f in Directory.GetFiles(Installation))
+            {
+                File.Copy(f, Path.Combine(copie, Path.GetFileName(f)));
+            }
+            File.AppendAllText(Path.Combine(copie, "verifCRC.dll"), " ");
+
+            ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + Path.Combine(copie, "pivoine.exe") + "\"");
+            psi.UseShellExecute = false;
+            psi.RedirectStandardError = true;
+            psi.EnvironmentVariables["HOME"] = rep.Chemin;
+            using (Process p = Process.Start(psi))
+            using (new System.Threading.Timer(_ => p.Kill(), null, 60000, System.Threading.Timeout.Infinite))
+            {
+                string ligne;
+                while ((ligne = p.StandardError.ReadLine()) != null && !ligne.StartsWith("PIVOINE : "))
+                {
+                }
+                p.Kill();
+                Assert.StartsWith("PIVOINE : Erreur signature", ligne);
+            }
+        }
+
+        [Fact]
+        public void Rapport_CTLS_transforme_les_erreurs_en_html()
+        {
+            dsCtls ds = new dsCtls();
+            foreach (string[] e in new[] { new[] { "SEJ001", "1", "19.1" }, new[] { "SEJ002", "2", "6.1" } })
+            {
+                dsCtls.ERREURRow ligne = ds.ERREUR.NewERREURRow();
+                ligne.NumSejour = e[0]; ligne.NumSequence = e[1]; ligne.CodeErreur = e[2]; ligne.NumeroTypeErreur = "1"; ligne.Libelle = "erreur " + e[0];
+                ds.ERREUR.Rows.Add(ligne);
+            }
+            dsCtls.TYPE_ERRRow type = ds.TYPE_ERR.NewTYPE_ERRRow();
+            type.Numero = "1"; type.Libelle = "Identification"; type.NbTotal = "2";
+            ds.TYPE_ERR.Rows.Add(type);
+            ds.WriteXml(rep.Fichier("wks", "Ctls.xml"), System.Data.XmlWriteMode.IgnoreSchema);
+
+            using (frmReportView vue = new frmReportView())
+            {
+                vue.ModuleRapport = frmReportView.Module.Ctls;
+                vue.RepertoireTravail = rep.Chemin;
+                vue.DataSetXml = ds;
+                Appeler(vue, "frmReportView_Load", null, EventArgs.Empty);
+            }
+            string html = File.ReadAllText(rep.Fichier("wks", "Ctls.html"));
+            Assert.Contains("<td>SEJ001</td>", html);
+            Assert.Contains("<td>erreur SEJ002</td>", html);
+            Assert.Matches(@"<td>Identification</td>\s*<td>2</td>", html);
+        }
+
+        [Fact]
+        public void Parametrage_exporte_puis_importe_les_repertoires()
+        {
+            string travail = Settings.Default.RepertoireTravail, sauvegarde = Settings.Default.RepertoireSauvegarde;
+            string zip = rep.Fichier("temp", "export.zip");
+            try
+            {
+                ParamRepertoire.SaveParamRepertoire(rep.Chemin, rep.Fichier("temp", "sauv"));
+                Assert.True(ParamRepertoire.ExporterParametre("PIVOINE", zip));
+                ParamRepertoire.SaveParamRepertoire("/ailleurs", "/autre");
+                Assert.True(ParamRepertoire.ImporterParametre(zip, Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\ATIH\"));
+                Assert.Equal(rep.Chemin, Settings.Default.RepertoireTravail);
+                Assert.Equal(rep.Fichier("temp", "sauv"), Settings.Default.RepertoireSauvegarde);
+
+                Assert.True(ParamRepertoire.VerifAuthorisationRep(rep.Chemin));
+                Assert.False(ParamRepertoire.VerifAuthorisationRep("/proc"));
+                Assert.False(ParamRepertoire.VerifAuthorisationRep(rep.Fichier("temp", "absent")));
+            }
+            finally
+            {
+                ParamRepertoire.SaveParamRepertoire(travail, sauvegarde);
+            }
+        }
+    }
+}
