@@ -223,6 +223,7 @@ namespace Quatevia.PIVOINE
                 if (string.IsNullOrEmpty(_configclientepop.FileName))
                 {
                     frmOptions FrmOptions = new frmOptions();
+                    FrmOptions.RepAncien = _repTrav;
                     FrmOptions.AfficheParamEPop = true;
                     FrmOptions.ShowDialog();
                 }
