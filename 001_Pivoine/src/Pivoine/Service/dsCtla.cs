@@ -46,13 +46,12 @@ namespace Quatevia.PIVOINE.SERVICE
             public TYPE_ERRRow NewTYPE_ERRRow() { return (TYPE_ERRRow)this.NewRow(); }
         }
 
-        public class TYPE_ERRRow : DataRow
+        /// <summary>
+        /// Type d'erreur et son total : mêmes colonnes que dans dsCtls.
+        /// </summary>
+        public class TYPE_ERRRow : dsCtls.TYPE_ERRRow
         {
             internal TYPE_ERRRow(DataRowBuilder rb) : base(rb) { }
-
-            public string Numero { get { return (string)this["Numero"]; } set { this["Numero"] = value; } }
-            public string Libelle { get { return (string)this["Libelle"]; } set { this["Libelle"] = value; } }
-            public string NbTotal { get { return (string)this["NbTotal"]; } set { this["NbTotal"] = value; } }
         }
     }
 }
