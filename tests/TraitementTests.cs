@@ -163,6 +163,35 @@ namespace Quatevia.PIVOINE.Tests
         }
 
         [Fact]
+        public void ControlRPS_rejette_un_RPS_dont_la_longueur_ne_suit_pas_le_nombre_de_diagnostics()
+        {
+            string[] entree = File.ReadAllLines(RepertoireTravail.Donnee("rps.txt"));
+            File.WriteAllLines(rep.Fichier("wks", "rps.ctrl.txt"), new[] { entree[0], entree[1].Substring(0, 148) + "01" });
+            Controle("rps", rep.Fichier("wks", "rps.ctrl.txt")).ControlRPS();
+
+            Assert.Single(Base("SELECT * FROM RPS"));
+            Assert.Contains("Nombre de lignes correctes : 1\nNombre de lignes en erreur : 1", Texte(Log("rapport_format_rps.txt")));
+            Assert.Contains(Log("liste_erreur_format_rps.txt"), l => l.Contains("00000002") && l.Contains(entree[1].Substring(0, 148)));
+        }
+
+        [Fact]
+        public void Controles_CTLS_signalent_un_sejour_a_deux_IPP_et_une_sequence_avant_l_entree()
+        {
+            string[] entree = File.ReadAllLines(RepertoireTravail.Donnee("rps.txt"));
+            string seq2 = entree[1].Substring(0, 21) + "IPP099".PadRight(20) + entree[1].Substring(41, 67) + "25122023" + entree[1].Substring(116);
+            // la séquence qui commence avant l'entrée devient la première du séjour
+            string fichier = rep.Fichier("temp", "rps.txt");
+            File.WriteAllLines(fichier, new[] { entree[0], seq2 });
+            TraitementRPS t = NouveauTraitementRPS();
+            t.FichierRPS = fichier;
+            t.Tt_Preli_RPS();
+            t.Anonymiser_RPS();
+
+            Assert.Equal(new[] { "750000011;750000029;1;2024;000001;001;2;9;18", "750000011;750000029;1;2024;000001;002;1;9" },
+                         File.ReadAllLines(rep.Fichier("wks", "rps.ctls")));
+        }
+
+        [Fact]
         public void Anonymiser_RPS_ecrit_rpsa_ctls_et_Ctls_xml()
         {
             TraitementRPS t = NouveauTraitementRPS();
