@@ -45,8 +45,10 @@ namespace Quatevia.PIVOINE.Tests
             get { return Path.GetFullPath(Path.Combine(RepertoireTravail.Installation, "..", "..", "..", "003_PIVOINE", "bin", "Debug")); }
         }
 
-        [Fact]
-        public void Traiter_produit_l_archive_rimp_et_les_sauvegardes()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void Traiter_produit_l_archive_rimp_et_les_sauvegardes(bool genererHospPmsi)
         {
             Utils.SaveFINESS("750000011", "750000011", "750000029");
             string sauvegarde = Settings.Default.RepertoireSauvegarde;
@@ -65,7 +67,7 @@ namespace Quatevia.PIVOINE.Tests
                     Champ<TextBox>(frm, "txtFichierRPS").Text = RepertoireTravail.Donnee("rps.txt");
                     Champ<TextBox>(frm, "txtFichierRPA").Text = RepertoireTravail.Donnee("rpa.txt");
                     Champ<TextBox>(frm, "txtFichierAnoHosp").Text = RepertoireTravail.Donnee("anohosp.txt");
-                    Champ<TextBox>(frm, "txtFichierHospPmsi").Text = RepertoireTravail.Donnee("hosppmsi.txt");
+                    Champ<TextBox>(frm, "txtFichierHospPmsi").Text = genererHospPmsi ? "" : RepertoireTravail.Donnee("hosppmsi.txt");
 
                     // mêmes étapes que btnTraiter_Click
                     Appeler(frm, "Clean_All");
@@ -74,8 +76,14 @@ namespace Quatevia.PIVOINE.Tests
                     rps.BDgf = true; rps.Annee = 2024; rps.IndexCombo = 0; rps.RepTrav = rep.Chemin;
                     rps.FichierRPS = RepertoireTravail.Donnee("rps.txt");
                     rps.FichierAnoHosp = RepertoireTravail.Donnee("anohosp.txt");
-                    rps.FichierHospPmsi = RepertoireTravail.Donnee("hosppmsi.txt");
+                    rps.FichierHospPmsi = Champ<TextBox>(frm, "txtFichierHospPmsi").Text;
                     rps.Tt_Preli_RPS();
+                    if (genererHospPmsi)
+                    {
+                        // réponse « Oui » à HOSP_PMSI_NON_TROUVE
+                        rps.Creer_HOSP_PMSI();
+                        Champ<TextBox>(frm, "txtFichierHospPmsi").Text = rps.FichierHospPmsi;
+                    }
                     rps.Anonymiser_RPS();
                     rps.Chainer_RPS();
                     TraitementRPA rpa = new TraitementRPA();
@@ -108,6 +116,7 @@ namespace Quatevia.PIVOINE.Tests
             using (ZipArchive entrees = ZipFile.OpenRead(sauvegardes.Single(f => f.EndsWith(".in.zip"))))
             {
                 Assert.Contains(entrees.Entries, e => e.Name == "750000011.2024.3.rps.txt");
+                Assert.Equal(genererHospPmsi ? 1 : 0, entrees.Entries.Count(e => e.Name == "750000011.2024.3.hosp_pmsi.autogen.txt"));
             }
         }
 

@@ -124,6 +124,7 @@ namespace Quatevia.PIVOINE.SERVICE
 			File.Copy(
 				sFicIn,
 				sRepIn+"\\"+Param+"."+fifi.Name
+				, true
 				);
 		}//AjoutZipIn
 		public void AjoutZipOut(string sFicOut,bool bRenommage)
