@@ -8,6 +8,8 @@ using System.Reflection;
 using System.Windows.Forms;
 using Quatevia.Commun.ParametrageRepertoire;
 using Quatevia.Commun.ParametrageRepertoire.Properties;
+using Quatevia.ePOP3;
+using Quatevia.ePOP3.Interface.Client;
 using Quatevia.PIVOINE.SERVICE;
 using Xunit;
 
@@ -180,26 +182,42 @@ namespace Quatevia.PIVOINE.Tests
         }
 
         [Fact]
-        public void Parametrage_exporte_puis_importe_les_repertoires()
+        public void Parametrage_affiche_les_repertoires_et_le_depot_enregistres()
         {
             string travail = Settings.Default.RepertoireTravail, sauvegarde = Settings.Default.RepertoireSauvegarde;
-            string zip = rep.Fichier("temp", "export.zip");
+            string fichierEpop = EPOPClientConfiguration.DefaultFileName;
+            byte[] epop = File.Exists(fichierEpop) ? File.ReadAllBytes(fichierEpop) : null;
             try
             {
-                ParamRepertoire.SaveParamRepertoire(rep.Chemin, rep.Fichier("temp", "sauv"));
-                Assert.True(ParamRepertoire.ExporterParametre("PIVOINE", zip));
-                ParamRepertoire.SaveParamRepertoire("/ailleurs", "/autre");
-                Assert.True(ParamRepertoire.ImporterParametre(zip, Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\ATIH\"));
-                Assert.Equal(rep.Chemin, Settings.Default.RepertoireTravail);
-                Assert.Equal(rep.Fichier("temp", "sauv"), Settings.Default.RepertoireSauvegarde);
+                // premier démarrage : rien d'enregistré, les champs partent du répertoire de travail courant
+                ParamRepertoire.SaveParamRepertoire("", "");
+                using (frmOptions frm = new frmOptions())
+                {
+                    frm.RepAncien = rep.Chemin;
+                    Appeler(frm, "frmOptions_Load", null, EventArgs.Empty);
+                    Assert.Equal(rep.Chemin, Champ<TextBox>(frm, "txtRepTravail").Text);
+                    Assert.Equal(rep.Chemin + @"\sauvegarde", Champ<TextBox>(frm, "txtRepSauvegarde").Text);
+                }
 
-                Assert.True(ParamRepertoire.VerifAuthorisationRep(rep.Chemin));
-                Assert.False(ParamRepertoire.VerifAuthorisationRep("/proc"));
-                Assert.False(ParamRepertoire.VerifAuthorisationRep(rep.Fichier("temp", "absent")));
+                ParamRepertoire.SaveParamRepertoire(rep.Chemin, rep.Fichier("temp", "sauv"));
+                EPOPClientConfiguration config = new EPOPClientConfiguration();
+                config.TempPath = rep.Fichier("temp", "depot");
+                config.SaveToFile();
+                using (frmOptions frm = new frmOptions())
+                {
+                    frm.RepAncien = "/ailleurs";
+                    frm.AfficheParamEPop = true;
+                    Appeler(frm, "frmOptions_Load", null, EventArgs.Empty);
+                    Assert.Equal(rep.Chemin, Champ<TextBox>(frm, "txtRepTravail").Text);
+                    Assert.Equal(rep.Fichier("temp", "sauv"), Champ<TextBox>(frm, "txtRepSauvegarde").Text);
+                    Assert.Same(Champ<TabPage>(frm, "tabParamEpop"), Champ<TabControl>(frm, "tabOptions").SelectedTab);
+                    Assert.Equal(rep.Fichier("temp", "depot"), Champ<ConfigurationInterface>(frm, "ciParamEpop").Controls["txtTempPath"].Text);
+                }
             }
             finally
             {
                 ParamRepertoire.SaveParamRepertoire(travail, sauvegarde);
+                if (epop != null) File.WriteAllBytes(fichierEpop, epop); else File.Delete(fichierEpop);
             }
         }
     }
