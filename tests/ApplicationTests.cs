@@ -182,6 +182,46 @@ namespace Quatevia.PIVOINE.Tests
         }
 
         [Fact]
+        public void Rapport_exporte_en_csv_les_valeurs_contenant_le_separateur_entre_guillemets()
+        {
+            dsCtls ds = new dsCtls();
+            dsCtls.ERREURRow ligne = ds.ERREUR.NewERREURRow();
+            ligne.NumSejour = "SEJ001"; ligne.NumSequence = "1"; ligne.CodeErreur = "19.1"; ligne.NumeroTypeErreur = "1"; ligne.Libelle = "erreur; \"grave\"";
+            ds.ERREUR.Rows.Add(ligne);
+            string csv = rep.Fichier("export", "rapport.csv");
+
+            using (frmReportView vue = new frmReportView())
+            using (Timer dialogues = new Timer())
+            {
+                vue.DataSetXml = ds;
+                vue.NomDataTable = "ERREUR";
+                SaveFileDialog sfd = Champ<SaveFileDialog>(vue, "sfdEnregistrer");
+                // répond aux boîtes modales : le nom du fichier puis « Enregistrer », puis le message de fin
+                dialogues.Interval = 200;
+                dialogues.Tick += (o, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        if (f.GetType().Name == "MessageBoxForm")
+                        {
+                            f.Close();
+                        }
+                        else
+                        {
+                            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(sfd)).Text = csv;
+                            ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(sfd)).PerformClick();
+                        }
+                    }
+                };
+                dialogues.Start();
+                Appeler(vue, "mniCsv_Click", null, EventArgs.Empty);
+            }
+            string[] lignes = File.ReadAllLines(csv);
+            Assert.Single(lignes);
+            Assert.EndsWith(";\"erreur; \"\"grave\"\"\"", lignes[0]);
+        }
+
+        [Fact]
         public void Parametrage_affiche_les_repertoires_et_le_depot_enregistres()
         {
             string travail = Settings.Default.RepertoireTravail, sauvegarde = Settings.Default.RepertoireSauvegarde;

@@ -31,6 +31,22 @@ namespace Quatevia.PIVOINE.Tests
             }
         }
 
+        [Fact]
+        public void ExistDiag_lit_la_table_deja_ouverte_par_une_autre_instance()
+        {
+            CustomFunction premiere = new CustomFunction(), seconde = new CustomFunction();
+            try
+            {
+                Assert.True(premiere.ExistDiag("F200  ", Ref("cim10psy.tab")));
+                Assert.True(seconde.ExistDiag("F411  ", Ref("cim10psy.tab")));
+            }
+            finally
+            {
+                premiere.FreeRes();
+                seconde.FreeRes();
+            }
+        }
+
         [Theory]
         [InlineData("75015", "75015")]
         [InlineData("13008", "13008")]

@@ -175,6 +175,48 @@ namespace Quatevia.PIVOINE.Tests
         }
 
         [Fact]
+        public void ControlRPS_garde_les_scores_d_une_prise_en_charge_20_et_signale_une_date_d_entree_incorrecte()
+        {
+            string[] entree = File.ReadAllLines(RepertoireTravail.Donnee("rps.txt"));
+            string psy = entree[1].Substring(0, 55) + "20" + entree[1].Substring(57);
+            string dateFausse = entree[2].Substring(0, 77) + "32022024" + entree[2].Substring(85);
+            File.WriteAllLines(rep.Fichier("wks", "rps.ctrl.txt"), new[] { psy, dateFausse });
+            Controle("rps", rep.Fichier("wks", "rps.ctrl.txt")).ControlRPS();
+
+            Assert.Equal(new object[] { 1L, "20", "1", "1", "F200", 0L }, Base("SELECT NOBS, NATPEC, AVQHAB, AVQRELA, DP, NBDIAG FROM RPS ORDER BY NOBS")[0]);
+            Assert.Equal(new object[] { 2L, "10,1" }, Base("SELECT NOBS, ERRCOD FROM ERR").Single());
+        }
+
+        [Fact]
+        public void ControlRPA_signale_une_date_d_acte_incorrecte()
+        {
+            string[] entree = File.ReadAllLines(RepertoireTravail.Donnee("rpa.txt"));
+            File.WriteAllLines(rep.Fichier("wks", "rpa.ctrl.txt"), new[] { entree[1].Substring(0, 66) + "31022024" + entree[1].Substring(74) });
+            Controle("rpa", rep.Fichier("wks", "rpa.ctrl.txt")).ControlRPA();
+
+            Assert.Equal(new object[] { 1L, "11,1" }, Base("SELECT NOBS, ERRCOD FROM ERR").Single());
+        }
+
+        [Fact]
+        public void ValidFic_ne_garde_pas_un_enregistrement_dont_le_champ_obligatoire_est_refuse()
+        {
+            string[] entree = File.ReadAllLines(RepertoireTravail.Donnee("rps.txt"));
+            CCtrlFmtFicSep fmt = new CCtrlFmtFicSep(rep.Fichier("ref", "fix_rps.fmt"));
+            fmt.FileToProcess = rep.Fichier("wks", "fix_rps.tmp.txt");
+            fmt.ResultFile = rep.Fichier("wks", "fix_rps.rtt.txt");
+            fmt.ErrorFile = rep.Fichier("wks", "fix_rps.ctl.err.txt");
+            fmt.ReferenceDir = Path.Combine(rep.Chemin, "ref");
+            // numéro de format P04 : seul champ obligatoire de la partie fixe
+            File.WriteAllLines(fmt.FileToProcess, new[] { "00000001" + entree[5] });
+
+            Assert.False(fmt.ValidFic("rps", "fixe"));
+            fmt.FreeRes();
+            Assert.Equal(1, fmt.NbKO);
+            Assert.Empty(File.ReadAllLines(fmt.ResultFile));
+            Assert.Equal(new[] { "00000001|3" }, File.ReadAllLines(fmt.ErrorFile));
+        }
+
+        [Fact]
         public void Controles_CTLS_signalent_un_sejour_a_deux_IPP_et_une_sequence_avant_l_entree()
         {
             string[] entree = File.ReadAllLines(RepertoireTravail.Donnee("rps.txt"));

@@ -517,12 +517,18 @@ namespace Quatevia.PIVOINE.SERVICE
 												try
 												{
 													DateTime.Parse(sChamp.Substring(0,2)+"/"+sChamp.Substring(2,2)+"/"+sChamp.Substring(4,4));
+													res = true;
 												}
 												catch
 												{
 													res = false;
 												}
 												errcode=10.1;
+											}
+
+											if (!res)
+											{
+												errmsg = "\""+sChamp+"\" incorrect";
 											}
 											break;
 
@@ -557,12 +563,18 @@ namespace Quatevia.PIVOINE.SERVICE
 												try
 												{
 													DateTime.Parse(sChamp.Substring(0,2)+"/"+sChamp.Substring(2,2)+"/"+sChamp.Substring(4,4));
+													res = true;
 												}
 												catch
 												{
 													res = false;
 												}
 												errcode=12.1;
+											}
+
+											if (!res)
+											{
+												errmsg = "\""+sChamp+"\" incorrect";
 											}
 											break;
 
@@ -637,12 +649,18 @@ namespace Quatevia.PIVOINE.SERVICE
 												try
 												{
 													DateTime.Parse(sChamp.Substring(0,2)+"/"+sChamp.Substring(2,2)+"/"+sChamp.Substring(4,4));
+													res = true;
 												}
 												catch
 												{
 													res = false;
 												}
 												errcode=18.1;
+											}
+
+											if (!res)
+											{
+												errmsg = "\""+sChamp+"\" incorrect";
 											}
 											break;
 
@@ -658,12 +676,18 @@ namespace Quatevia.PIVOINE.SERVICE
 												try
 												{
 													DateTime.Parse(sChamp.Substring(0,2)+"/"+sChamp.Substring(2,2)+"/"+sChamp.Substring(4,4));
+													res = true;
 												}
 												catch
 												{
 													res = false;
 												}
 												errcode=19.1;
+											}
+
+											if (!res)
+											{
+												errmsg = "\""+sChamp+"\" incorrect";
 											}
 											break;
 
@@ -698,12 +722,12 @@ namespace Quatevia.PIVOINE.SERVICE
 											break;
 
 										case "ScoreDependanceHabillage":
+											ResFmt = sChamp;
 											if (psy)
 											{
 												res = true;
 												break;
 											}
-											ResFmt = sChamp;
 											errcode=23;
 											res = Regex.IsMatch(sChamp, @"^[1-4 ]$");
 											if (!res)
@@ -713,12 +737,12 @@ namespace Quatevia.PIVOINE.SERVICE
 											break;
 
 										case "ScoreDependanceDeplacement":
+											ResFmt = sChamp;
 											if (psy)
 											{
 												res = true;
 												break;
 											}
-											ResFmt = sChamp;
 											errcode=24;
 											res = Regex.IsMatch(sChamp, @"^[1-4 ]$");
 											if (!res)
@@ -728,12 +752,12 @@ namespace Quatevia.PIVOINE.SERVICE
 											break;
 
 										case "ScoreDependanceAlimentation":
+											ResFmt = sChamp;
 											if (psy)
 											{
 												res = true;
 												break;
 											}
-											ResFmt = sChamp;
 											errcode=25;
 											res = Regex.IsMatch(sChamp, @"^[1-4 ]$");
 											if (!res)
@@ -743,12 +767,12 @@ namespace Quatevia.PIVOINE.SERVICE
 											break;
 
 										case "ScoreDependanceContinence":
+											ResFmt = sChamp;
 											if (psy)
 											{
 												res = true;
 												break;
 											}
-											ResFmt = sChamp;
 											errcode=26;
 											res = Regex.IsMatch(sChamp, @"^[1-4 ]$");
 											if (!res)
@@ -758,12 +782,12 @@ namespace Quatevia.PIVOINE.SERVICE
 											break;
 
 										case "ScoreDependanceComportement":
+											ResFmt = sChamp;
 											if (psy)
 											{
 												res = true;
 												break;
 											}
-											ResFmt = sChamp;
 											errcode=27;
 											res = Regex.IsMatch(sChamp, @"^[1-4 ]$");
 											if (!res)
@@ -773,12 +797,12 @@ namespace Quatevia.PIVOINE.SERVICE
 											break;
 
 										case "ScoreDependanceRelation":
+											ResFmt = sChamp;
 											if (psy)
 											{
 												res = true;
 												break;
 											}
-											ResFmt = sChamp;
 											errcode=28;
 											res = Regex.IsMatch(sChamp, @"^[1-4 ]$");
 											if (!res)
@@ -834,6 +858,7 @@ namespace Quatevia.PIVOINE.SERVICE
 
 									if (!res && !fmt.Optionnel)
 									{
+										iscontinue = false;
 										break;
 									}
 									else
@@ -902,6 +927,7 @@ namespace Quatevia.PIVOINE.SERVICE
 
 									if (!res && !fmt.Optionnel)
 									{
+										iscontinue = false;
 										break;
 									}
 									else
@@ -1122,12 +1148,18 @@ namespace Quatevia.PIVOINE.SERVICE
 												try
 												{
 													DateTime.Parse(sChamp.Substring(0,2)+"/"+sChamp.Substring(2,2)+"/"+sChamp.Substring(4,4));
+													res = true;
 												}
 												catch
 												{
 													res = false;
 												}
 												errcode=11.1;
+											}
+
+											if (!res)
+											{
+												errmsg = "\""+sChamp+"\" incorrect";
 											}
 											break;
 
@@ -1256,6 +1288,7 @@ namespace Quatevia.PIVOINE.SERVICE
 
 									if (!res && !fmt.Optionnel)
 									{
+										iscontinue = false;
 										break;
 									}
 									else
@@ -1324,6 +1357,7 @@ namespace Quatevia.PIVOINE.SERVICE
 
 									if (!res && !fmt.Optionnel)
 									{
+										iscontinue = false;
 										break;
 									}
 									else
@@ -1535,9 +1569,9 @@ namespace Quatevia.PIVOINE.SERVICE
 				throw new FileNotFoundException();
 			}
 
-			StreamReader sr = new StreamReader(this.FileToProcess, System.Text.Encoding.Default);
-			StreamWriter swres = new StreamWriter(this.ResultFile, false, System.Text.Encoding.Default);
-			StreamWriter swerr = new StreamWriter(this.ErrorFile, false, System.Text.Encoding.Default);
+			using (StreamReader sr = new StreamReader(this.FileToProcess, System.Text.Encoding.Default))
+			using (StreamWriter swres = new StreamWriter(this.ResultFile, false, System.Text.Encoding.Default))
+			using (StreamWriter swerr = new StreamWriter(this.ErrorFile, false, System.Text.Encoding.Default))
 
 			try
 			{

@@ -83,9 +83,9 @@ namespace Quatevia.PIVOINE.SERVICE
 
             File.Delete(OutputDir + "\\" + FIX_RPA);
             File.Delete(OutputDir + "\\" + VAR_RPA);
-            StreamWriter swFix = new StreamWriter(OutputDir + "\\" + FIX_RPA, false, System.Text.Encoding.Default);
-            StreamWriter swVar = new StreamWriter(OutputDir + "\\" + VAR_RPA, false, System.Text.Encoding.Default);
-            StreamReader swRIM = new StreamReader(FileToProcess, System.Text.Encoding.Default);
+            using (StreamWriter swFix = new StreamWriter(OutputDir + "\\" + FIX_RPA, false, System.Text.Encoding.Default))
+            using (StreamWriter swVar = new StreamWriter(OutputDir + "\\" + VAR_RPA, false, System.Text.Encoding.Default))
+            using (StreamReader swRIM = new StreamReader(FileToProcess, System.Text.Encoding.Default))
             try
             {
                 string VersionFormat = string.Empty;
@@ -142,9 +142,9 @@ namespace Quatevia.PIVOINE.SERVICE
 
             File.Delete(OutputDir + "\\" + FIX_RPS);
             File.Delete(OutputDir + "\\" + VAR_RPS);
-            StreamWriter swFix = new StreamWriter(OutputDir + "\\" + FIX_RPS, false, System.Text.Encoding.Default);
-            StreamWriter swVar = new StreamWriter(OutputDir + "\\" + VAR_RPS, false, System.Text.Encoding.Default);
-            StreamReader swRIM = new StreamReader(FileToProcess, System.Text.Encoding.Default);
+            using (StreamWriter swFix = new StreamWriter(OutputDir + "\\" + FIX_RPS, false, System.Text.Encoding.Default))
+            using (StreamWriter swVar = new StreamWriter(OutputDir + "\\" + VAR_RPS, false, System.Text.Encoding.Default))
+            using (StreamReader swRIM = new StreamReader(FileToProcess, System.Text.Encoding.Default))
             try
             {
                 string VersionFormat = string.Empty;

@@ -339,9 +339,9 @@ namespace Quatevia.PIVOINE
         {
             try
             {
-                if (File.Exists(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + ConfigurationSettings.AppSettings["REP_TRAVAIL"] + ConfigurationSettings.AppSettings["REP_BD"] + ConfigurationSettings.AppSettings["NOM_BD"]))
+                if (File.Exists(_repTrav + ConfigurationSettings.AppSettings["REP_BD"] + ConfigurationSettings.AppSettings["NOM_BD"]))
                 {
-                    File.Delete(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + ConfigurationSettings.AppSettings["REP_TRAVAIL"] + ConfigurationSettings.AppSettings["REP_BD"] + ConfigurationSettings.AppSettings["NOM_BD"]);
+                    File.Delete(_repTrav + ConfigurationSettings.AppSettings["REP_BD"] + ConfigurationSettings.AppSettings["NOM_BD"]);
                 }
 
                 // enregistrer les paramètres avant exécution
@@ -572,6 +572,7 @@ namespace Quatevia.PIVOINE
                     MessageBox.Show(Message.TRAIT_EXPORT_INVALIDE, Message.AVERTISSEMENT,
                                     MessageBoxButtons.OK,
                                     MessageBoxIcon.Warning);
+                    return;
                 }
 
                 MessageBox.Show(Message.EXPORT_TERMINE, Message.INFO, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -834,7 +835,7 @@ namespace Quatevia.PIVOINE
             try
             {
                 if (File.Exists(_repTrav + @"\doc\pivoine.pdf"))
-                    Process.Start("xdg-open", "\"" + _repTrav + @"\doc\pivoine.pdf" + "\"");
+                    OuvrirDocument(_repTrav + @"\doc\pivoine.pdf");
                 else
                     MessageBox.Show("La documentation n'est pas présente, votre installation doit être incomplète.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
@@ -914,13 +915,25 @@ namespace Quatevia.PIVOINE
         {
             if (File.Exists(_repTrav + ConfigurationSettings.AppSettings["REP_LOG"] + sNomFicLog))
             {
-                Process.Start("xdg-open", "\"" + _repTrav + ConfigurationSettings.AppSettings["REP_LOG"] + sNomFicLog + "\"");
+                OuvrirDocument(_repTrav + ConfigurationSettings.AppSettings["REP_LOG"] + sNomFicLog);
             }
             else
             {
                 MessageBox.Show(Message.RAPPORT_NON_GENERER, Message.INFO, MessageBoxButtons.OK,
                         MessageBoxIcon.Asterisk);
             }
+        }
+
+        /// <summary>
+        /// Ouverture d'un document par la visionneuse du système (xdg-open hors Windows).
+        /// </summary>
+        /// <param name="sFichier">Le chemin du document.</param>
+        private static void OuvrirDocument(string sFichier)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                Process.Start("xdg-open", "\"" + sFichier + "\"");
+            else
+                Process.Start(sFichier);
         }
 
 

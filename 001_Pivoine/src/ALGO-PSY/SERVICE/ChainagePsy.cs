@@ -203,6 +203,9 @@ namespace Quatevia.PIVOINE.SERVICE
                 throw (new System.IO.FileNotFoundException("Fichier ANO-HOSP introuvable", AnoHosp_File));
             }
 
+            StreamWriter sw = null;
+            StreamReader sr = null;
+            StreamReader sr2 = null;
             try
             {
                 String _TempFolder = System.IO.Path.GetTempPath();
@@ -215,9 +218,9 @@ namespace Quatevia.PIVOINE.SERVICE
                 string tmp_anohosp = _TempFolder + "\\anohosp.ok.txt";
 
                 File.Delete(tmp_anohosp);
-                StreamWriter sw = new StreamWriter(tmp_anohosp, false, Encoding.Default);
+                sw = new StreamWriter(tmp_anohosp, false, Encoding.Default);
 
-                StreamReader sr = new StreamReader(AnoHosp_File, Encoding.Default);
+                sr = new StreamReader(AnoHosp_File, Encoding.Default);
                 string strLine = string.Empty;
                 int nbtot = 0, nbok = 0, nbko = 0;
                 int nbtotignore = 0;
@@ -287,7 +290,7 @@ namespace Quatevia.PIVOINE.SERVICE
 
                 if (!_base.CreationNouvelleTable(Requete.CREATION_TABLE_ANO_HOSP)) throw (new System.Exception("Problème création table ANO-HOSP"));
 
-                StreamReader sr2 = new StreamReader(_TempFolder + "\\anohosp.ok.txt");
+                sr2 = new StreamReader(_TempFolder + "\\anohosp.ok.txt");
                 List<Format> lstAnoHosp = new List<Format>();
                 lstAnoHosp.Add(new Format("CODESTRET", 4, DbType.String, false));
                 lstAnoHosp.Add(new Format("IDANO", 17, DbType.String, true));
@@ -309,6 +312,12 @@ namespace Quatevia.PIVOINE.SERVICE
             catch (Exception ex)
             {
                 throw (new PivoineException(ex.Message, ex, "Importer_ANO_HOSP"));
+            }
+            finally
+            {
+                if (sw != null) sw.Close();
+                if (sr != null) sr.Close();
+                if (sr2 != null) sr2.Close();
             }
         }
 
@@ -428,6 +437,9 @@ namespace Quatevia.PIVOINE.SERVICE
                 throw (new System.IO.FileNotFoundException("Fichier HOSP-PMSI introuvable", HospPMSI_File));
             }
 
+            StreamWriter sw = null;
+            StreamReader sr = null;
+            StreamReader sr2 = null;
             try
             {
 
@@ -441,9 +453,9 @@ namespace Quatevia.PIVOINE.SERVICE
 
                 string tmp_hosppmsi = Path.GetTempPath() + "\\hosp_pmsi.ok.txt";
                 File.Delete(tmp_hosppmsi);
-                StreamWriter sw = new StreamWriter(tmp_hosppmsi, false, Encoding.Default);
+                sw = new StreamWriter(tmp_hosppmsi, false, Encoding.Default);
 
-                StreamReader sr = new StreamReader(HospPMSI_File, Encoding.Default);
+                sr = new StreamReader(HospPMSI_File, Encoding.Default);
                 int nbtot = 0, nbok = 0, nbko = 0;
                 int nbtotignore = 0;
                 string strLine = string.Empty;
@@ -499,7 +511,7 @@ namespace Quatevia.PIVOINE.SERVICE
 
                 if (!_base.CreationNouvelleTable(Requete.CREATION_TABLE_HOSP_PMSI)) throw (new System.Exception("Problème création table hosp-pmsi"));
 
-                StreamReader sr2 = new StreamReader(_TempFolder + "\\hosp_pmsi.ok.txt");
+                sr2 = new StreamReader(_TempFolder + "\\hosp_pmsi.ok.txt");
 
                 List<Format> lstHospPmsi = new List<Format>();
                 lstHospPmsi.Add(new Format("NOSEJ", 20, DbType.String, true));
@@ -527,6 +539,12 @@ namespace Quatevia.PIVOINE.SERVICE
             catch (Exception ex)
             {
                 throw (new PivoineException(ex.Message, ex, "Importer_HOSP_PMSI"));
+            }
+            finally
+            {
+                if (sw != null) sw.Close();
+                if (sr != null) sr.Close();
+                if (sr2 != null) sr2.Close();
             }
         }
 

@@ -1502,7 +1502,7 @@ namespace Quatevia.PIVOINE.SERVICE
                 {
                     if (dif.Duration().TotalDays + 1 > 999)
                         r = "999";
-                    else if (dif.Duration().TotalDays < 0)
+                    else if (dif.TotalDays < 0)
                         r = "   ";
                     else
                         r = (dif.Duration().TotalDays + 1).ToString().PadLeft(3,'0');
@@ -1574,7 +1574,7 @@ namespace Quatevia.PIVOINE.SERVICE
                 {
                     if (dif.Duration().TotalDays > 9999)
                         r = "9999";
-                    else if (dif.Duration().TotalDays < 0)
+                    else if (dif.TotalDays < 0)
                         r = "    ";
                     else
                         r = dif.Duration().TotalDays.ToString().PadLeft(4, '0');

@@ -181,11 +181,14 @@ namespace Quatevia.PIVOINE.SERVICE
 
         private void ControlRIM_Fix(string FicName, string TypeRIM)
         {
+            CCtrlFmtFicSep format_fic_sep = null;
+            StreamReader file = null;
+            StreamReader fileerr = null;
             try
             {
                 BDLib base_locale = new BDLib(this.ConnectionString);
 
-                CCtrlFmtFicSep format_fic_sep = new CCtrlFmtFicSep(this.FileFormatDescriptionFix);
+                format_fic_sep = new CCtrlFmtFicSep(this.FileFormatDescriptionFix);
 
                 format_fic_sep.FileToProcess = FicName;
                 format_fic_sep.ErrorFile = this.OutputDir + @"\" + "fix_" + TypeRIM + ".ctl.err.txt";
@@ -264,7 +267,7 @@ namespace Quatevia.PIVOINE.SERVICE
                     }
                     
 
-                    StreamReader file = new StreamReader(format_fic_sep.ResultFile);
+                    file = new StreamReader(format_fic_sep.ResultFile);
 
                     PivoineManager.trace("debut insertion partie fix " + TypeRIM);
                     if (!this._base.InsertionParFichierParFormat(reqinsert, file, listformat))
@@ -285,7 +288,7 @@ namespace Quatevia.PIVOINE.SERVICE
                         listfmt.Add(DbType.Int32);
                         listfmt.Add(DbType.String);
 
-                        StreamReader fileerr = new StreamReader(format_fic_sep.ErrorFile);
+                        fileerr = new StreamReader(format_fic_sep.ErrorFile);
 
                         if (!this._base.InsertionParFichier(Requete.INSERTION_ERR, fileerr, listfmt, "|"))
                         {
@@ -299,21 +302,29 @@ namespace Quatevia.PIVOINE.SERVICE
                 System.IO.File.Delete(format_fic_sep.ResultFile);
                 System.IO.File.Delete(format_fic_sep.ErrorFile);
                 System.IO.File.Delete(FicName);
-                format_fic_sep.FreeRes();
             }
             catch (Exception exp)
             {
                 throw new PivoineException(exp.Message, exp, "ControlRIM_Fix");
             }
+            finally
+            {
+                if (file != null) file.Close();
+                if (fileerr != null) fileerr.Close();
+                if (format_fic_sep != null) format_fic_sep.FreeRes();
+            }
         }
 
         private void ControlRIM_Var(string FicName, string TypeRIM)
         {
+            CCtrlFmtFicSep format_fic_sep_var = null;
+            StreamReader file = null;
+            StreamReader fileerr = null;
             try
             {
 				new BDLib(this.ConnectionString);
 
-                CCtrlFmtFicSep format_fic_sep_var = new CCtrlFmtFicSep(this.FileFormatDescriptionVar);
+                format_fic_sep_var = new CCtrlFmtFicSep(this.FileFormatDescriptionVar);
 
                 format_fic_sep_var.FileToProcess = FicName;
                 format_fic_sep_var.ErrorFile = this.OutputDir + @"\" + "var_" + TypeRIM + ".ctl.err.txt";
@@ -333,7 +344,7 @@ namespace Quatevia.PIVOINE.SERVICE
                     listformat.Add(new Format("DIAG", 8, DbType.String, true));
 
                     PivoineManager.trace("debut insertion partie variable" + TypeRIM);
-                    StreamReader file = new StreamReader(format_fic_sep_var.ResultFile);
+                    file = new StreamReader(format_fic_sep_var.ResultFile);
                     if (!this._base.InsertionParFichierParFormat(Requete.INSERTION_VAR, file, listformat))
                     {
                         throw new Exception("Problème insertion table var");
@@ -350,7 +361,7 @@ namespace Quatevia.PIVOINE.SERVICE
                         listfmt.Add(DbType.Int32);
                         listfmt.Add(DbType.Int32);
 
-                        StreamReader fileerr = new StreamReader(format_fic_sep_var.ErrorFile);
+                        fileerr = new StreamReader(format_fic_sep_var.ErrorFile);
 
 
                         if (!this._base.InsertionParFichier(Requete.INSERTION_VAR_ERR, fileerr, listfmt, "|"))
@@ -365,11 +376,16 @@ namespace Quatevia.PIVOINE.SERVICE
                 System.IO.File.Delete(format_fic_sep_var.ResultFile);
                 System.IO.File.Delete(format_fic_sep_var.ErrorFile);
                 System.IO.File.Delete(FicName);
-                format_fic_sep_var.FreeRes();
             }
             catch (Exception exp)
             {
                 throw new PivoineException(exp.Message, exp, "ControlRIM_Var");
+            }
+            finally
+            {
+                if (file != null) file.Close();
+                if (fileerr != null) fileerr.Close();
+                if (format_fic_sep_var != null) format_fic_sep_var.FreeRes();
             }
         }
 

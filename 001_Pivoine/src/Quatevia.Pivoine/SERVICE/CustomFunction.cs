@@ -35,6 +35,7 @@ namespace Quatevia.PIVOINE.SERVICE
 				br.Close();
 				br=null;
 			}
+			DejaInit=false;
 		}//FreeRes
 
 		//1ere fonction pour charger la table binaire en mem et preparer l'acces
@@ -43,7 +44,7 @@ namespace Quatevia.PIVOINE.SERVICE
 			alRacine = new ArrayList();
 			alNbSuffix = new ArrayList();
 
-			fs = new FileStream(sTabin, FileMode.Open);
+			fs = new FileStream(sTabin, FileMode.Open, FileAccess.Read);
 			br = new BinaryReader(fs,System.Text.Encoding.Default);
 
             int ihcod = 0;  //on met ca en int car il faut pouvoir travailler avec des valeurs negatives
@@ -296,6 +297,7 @@ namespace Quatevia.PIVOINE.SERVICE
 			}//try
 			catch(Exception exp)
 			{
+				FreeRes();
 				throw new Exception(exp.Message,exp.InnerException);
 			}//catch
 

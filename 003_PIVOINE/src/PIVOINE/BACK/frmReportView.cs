@@ -84,7 +84,9 @@ namespace Quatevia.PIVOINE
 
                             for (int i = 0; i < data.ItemArray.Length; i++)
                             {
-                                arrayItems[i] = data[i];
+                                //Une valeur contenant le séparateur, un guillemet ou un saut de ligne est mise entre guillemets
+                                string valeur = Convert.ToString(data[i]);
+                                arrayItems[i] = valeur.IndexOfAny(new char[] { ';', '"', '\r', '\n' }) < 0 ? valeur : "\"" + valeur.Replace("\"", "\"\"") + "\"";
                                 if (i != data.ItemArray.Length - 1)
                                 {
                                     textToWrite += "{" + i.ToString() + "};";

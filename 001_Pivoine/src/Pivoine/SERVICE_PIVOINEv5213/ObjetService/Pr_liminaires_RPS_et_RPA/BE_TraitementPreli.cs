@@ -137,9 +137,10 @@ namespace Quatevia.PIVOINE.SERVICE
             TempFileCollection fictmp = new TempFileCollection();
             fictmp.AddFile(fictmp.BasePath + "~rim.asc.tmp", false);
             File.Delete(ResultFile);
-            StreamWriter swOut = new StreamWriter(this.ResultFile, false, Encoding.Default);
-            StreamWriter swErr = new StreamWriter(this.ErrorFile, false, Encoding.Default);
             QUATEVIA.API.PP.UTILS.Any2ansi a2a = null;
+            StreamReader sr = null;
+            using (StreamWriter swOut = new StreamWriter(this.ResultFile, false, Encoding.Default))
+            using (StreamWriter swErr = new StreamWriter(this.ErrorFile, false, Encoding.Default))
             try
             {
                 a2a = new QUATEVIA.API.PP.UTILS.Any2ansi();
@@ -148,7 +149,7 @@ namespace Quatevia.PIVOINE.SERVICE
                     throw (new Exception(Message.ERR_ENCOD_ANSI));
                 }
 
-                StreamReader sr = new StreamReader(fictmp.BasePath + "~rim.asc.tmp", Encoding.Default);
+                sr = new StreamReader(fictmp.BasePath + "~rim.asc.tmp", Encoding.Default);
                 string line = String.Empty;
                 int nb = 0;
                 while ((line = (sr.ReadLine())) != null)
@@ -179,6 +180,7 @@ namespace Quatevia.PIVOINE.SERVICE
             }
             finally
             {
+                if (sr != null) sr.Close();
                 fictmp.Delete();
                 swOut.Close();
                 swErr.Close();
@@ -193,9 +195,10 @@ namespace Quatevia.PIVOINE.SERVICE
             TempFileCollection fictmp = new TempFileCollection();
             fictmp.AddFile(fictmp.BasePath + "~rim.asc.tmp", false);
             File.Delete(ResultFile);
-            StreamWriter swOut = new StreamWriter(this.ResultFile, false, Encoding.Default);
-            StreamWriter swErr = new StreamWriter(this.ErrorFile, false, Encoding.Default);
             QUATEVIA.API.PP.UTILS.Any2ansi a2a = null;
+            StreamReader sr = null;
+            using (StreamWriter swOut = new StreamWriter(this.ResultFile, false, Encoding.Default))
+            using (StreamWriter swErr = new StreamWriter(this.ErrorFile, false, Encoding.Default))
             try
             {
                 a2a = new QUATEVIA.API.PP.UTILS.Any2ansi();
@@ -204,7 +207,7 @@ namespace Quatevia.PIVOINE.SERVICE
                     throw (new Exception(Message.ERR_ENCOD_ANSI));
                 }
 
-                StreamReader sr = new StreamReader(fictmp.BasePath + "~rim.asc.tmp", Encoding.Default);
+                sr = new StreamReader(fictmp.BasePath + "~rim.asc.tmp", Encoding.Default);
                 string line = String.Empty;
                 int nb = 0;
                 while ((line = (sr.ReadLine())) != null)
@@ -235,6 +238,7 @@ namespace Quatevia.PIVOINE.SERVICE
             }
             finally
             {
+                if (sr != null) sr.Close();
                 fictmp.Delete();
                 swOut.Close();
                 swErr.Close();

@@ -23,7 +23,7 @@ namespace Quatevia.PIVOINE.SERVICE
             catch (Exception ex)
             {
                 PivoineException pex = new PivoineException(ex.Message, ex, "TransformIListEnListRPS");
-                throw ex;
+                throw pex;
             }
             return ret;
         }
@@ -105,7 +105,7 @@ namespace Quatevia.PIVOINE.SERVICE
             catch (Exception e)
             {
                 PivoineException pex = new PivoineException(e.Message, e, "TransformListEnRPS" + ret.ToString());
-                throw e;
+                throw pex;
             }
 
 
@@ -129,7 +129,7 @@ namespace Quatevia.PIVOINE.SERVICE
             catch (Exception ex)
             {
                 PivoineException pex = new PivoineException(ex.Message, ex, "TransformIListEnListRPA");
-                throw ex;
+                throw pex;
             }
             return ret;
         }
@@ -183,7 +183,7 @@ namespace Quatevia.PIVOINE.SERVICE
             catch (Exception e)
             {
                 PivoineException pex = new PivoineException(e.Message, e, "TransformListEnRPA" + ret.ToString());
-                throw e;
+                throw pex;
             }
         }
 
@@ -208,7 +208,7 @@ namespace Quatevia.PIVOINE.SERVICE
             catch (Exception ex)
             {
                 PivoineException pex = new PivoineException(ex.Message, ex, "TransformIListEnlistVar");
-                throw ex;
+                throw pex;
             }
             return ret;
         }
@@ -228,7 +228,7 @@ namespace Quatevia.PIVOINE.SERVICE
             catch (Exception e)
             {
                 PivoineException pex = new PivoineException(e.Message, e, "TransformListEnVAR" + ret.ToString());
-                throw e;
+                throw pex;
             }
 
 

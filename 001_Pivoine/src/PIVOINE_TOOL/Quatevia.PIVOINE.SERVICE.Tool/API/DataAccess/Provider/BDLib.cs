@@ -16,7 +16,7 @@ namespace QUATEVIA.API.PP.UTILS.BD
     {
         #region PROPRIETES
 
-        private static string sConnectionBase;
+        private string sConnectionBase;
 
         /// <summary>
         /// chaine de connection à la BD
@@ -25,12 +25,12 @@ namespace QUATEVIA.API.PP.UTILS.BD
         {
             get
             {
-                return BDLib.sConnectionBase;
+                return this.sConnectionBase;
             }
 
             set
             {
-                BDLib.sConnectionBase = value;
+                this.sConnectionBase = value;
             }
         }
 
@@ -42,7 +42,7 @@ namespace QUATEVIA.API.PP.UTILS.BD
         /// </summary>
         public BDLib(string sCnxString)
         {
-            BDLib.sConnectionBase = sCnxString;
+            this.sConnectionBase = sCnxString;
         }
         #endregion
 
@@ -189,7 +189,7 @@ namespace QUATEVIA.API.PP.UTILS.BD
                         break;
 
                     case 2:
-                        sReq = "SELECT * INTO " + sNomTable + " FROM OPENROWSET('Microsoft.Jet.OLEDB.4.0','Text;Database=" + oFic.DirectoryName + ";','SELECT * FROM " + sNomFichier + "')";
+                        sReq = "SELECT * INTO " + sNomTable + " FROM OPENROWSET('Microsoft.Jet.OLEDB.4.0','Text;Database=" + oFic.DirectoryName + ";','SELECT * FROM " + oFic.Name + "')";
                         break;
                 }
                 
