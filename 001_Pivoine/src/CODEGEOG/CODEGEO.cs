@@ -62,7 +62,7 @@ public class CodeGeo {
 					}
 				}
 				
-				System.IO.FileStream fs = new System.IO.FileStream(TabBin,System.IO.FileMode.Open);
+				System.IO.FileStream fs = new System.IO.FileStream(TabBin,System.IO.FileMode.Open,System.IO.FileAccess.Read);
 				System.IO.BinaryReader file = new System.IO.BinaryReader(fs, System.Text.Encoding.Default);
 
 				try
