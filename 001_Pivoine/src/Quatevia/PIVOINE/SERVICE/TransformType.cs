@@ -17,13 +17,12 @@ namespace Quatevia.PIVOINE.SERVICE
             {
                 for (int i = 0; i < liste.Count; i++)
                 {
-                    ret.Add(TransformListEnRPS((IList)liste[i]));
+                    ret.Add(TransformListEnRPS(liste[i]));
                 }
             }
             catch (Exception ex)
             {
-                PivoineException pex = new PivoineException(ex.Message, ex, "TransformIListEnListRPS");
-                throw pex;
+                throw new PivoineException(ex.Message, ex, "TransformIListEnListRPS");
             }
             return ret;
         }
@@ -104,8 +103,7 @@ namespace Quatevia.PIVOINE.SERVICE
             }
             catch (Exception e)
             {
-                PivoineException pex = new PivoineException(e.Message, e, "TransformListEnRPS" + ret.ToString());
-                throw pex;
+                throw new PivoineException(e.Message, e, "TransformListEnRPS" + ret.ToString());
             }
 
 
@@ -123,13 +121,12 @@ namespace Quatevia.PIVOINE.SERVICE
 
                 for (int i = 0; i < liste.Count; i++)
                 {
-                    ret.Add(TransformListEnRPA((IList)liste[i]));
+                    ret.Add(TransformListEnRPA(liste[i]));
                 }
             }
             catch (Exception ex)
             {
-                PivoineException pex = new PivoineException(ex.Message, ex, "TransformIListEnListRPA");
-                throw pex;
+                throw new PivoineException(ex.Message, ex, "TransformIListEnListRPA");
             }
             return ret;
         }
@@ -182,8 +179,7 @@ namespace Quatevia.PIVOINE.SERVICE
             }
             catch (Exception e)
             {
-                PivoineException pex = new PivoineException(e.Message, e, "TransformListEnRPA" + ret.ToString());
-                throw pex;
+                throw new PivoineException(e.Message, e, "TransformListEnRPA" + ret.ToString());
             }
         }
 
@@ -200,15 +196,14 @@ namespace Quatevia.PIVOINE.SERVICE
 
                 for (int i = 0; i < liste.Count; i++)
                 {
-                    ret.Add(TransformListEnVAR((IList)liste[i]));
+                    ret.Add(TransformListEnVAR(liste[i]));
                 }
                
 
             }
             catch (Exception ex)
             {
-                PivoineException pex = new PivoineException(ex.Message, ex, "TransformIListEnlistVar");
-                throw pex;
+                throw new PivoineException(ex.Message, ex, "TransformIListEnlistVar");
             }
             return ret;
         }
@@ -227,8 +222,7 @@ namespace Quatevia.PIVOINE.SERVICE
             }
             catch (Exception e)
             {
-                PivoineException pex = new PivoineException(e.Message, e, "TransformListEnVAR" + ret.ToString());
-                throw pex;
+                throw new PivoineException(e.Message, e, "TransformListEnVAR" + ret.ToString());
             }
 
 
