@@ -672,11 +672,11 @@ namespace Quatevia.PIVOINE.SERVICE
                 {
                     _idsejcr = CalcIDSejCR(lstOb[0].ToString().PadLeft(17), Convert.ToDateTime(lstOb[1]));
 
-                    DateTime DateSortie = Convert.ToDateTime(lstOb[1]);
+                    DateTime DateEntree = Convert.ToDateTime(lstOb[1]);
                     DateTime DateSortie116 = Convert.ToDateTime(lstOb[2]);
                     DateTime _dt = new DateTime();
 
-                    string BENTURG = DateSortie.Day.ToString().PadLeft(2, '0') + DateSortie.Month.ToString().PadLeft(2, '0') + DateSortie.Year.ToString().PadLeft(4, '0');
+                    string BENTURG = DateEntree.Day.ToString().PadLeft(2, '0') + DateEntree.Month.ToString().PadLeft(2, '0') + DateEntree.Year.ToString().PadLeft(4, '0');
                     string BSORTURG = "";
 
 

@@ -85,13 +85,13 @@ namespace Quatevia.PIVOINE.SERVICE
             File.Delete(OutputDir + "\\" + VAR_RPA);
             using (StreamWriter swFix = new StreamWriter(OutputDir + "\\" + FIX_RPA, false, System.Text.Encoding.Default))
             using (StreamWriter swVar = new StreamWriter(OutputDir + "\\" + VAR_RPA, false, System.Text.Encoding.Default))
-            using (StreamReader swRIM = new StreamReader(FileToProcess, System.Text.Encoding.Default))
+            using (StreamReader srRIM = new StreamReader(FileToProcess, System.Text.Encoding.Default))
             try
             {
                 string VersionFormat = string.Empty;
 
                 string rim = string.Empty;
-                while ((rim = swRIM.ReadLine()) != null)
+                while ((rim = srRIM.ReadLine()) != null)
                 {
                     NbLu++;
                     if (rim.Length == 0)
@@ -126,7 +126,7 @@ namespace Quatevia.PIVOINE.SERVICE
             }
             finally
             {
-                swRIM.Close();
+                srRIM.Close();
                 swVar.Close();
                 swFix.Close();
             }
@@ -144,13 +144,13 @@ namespace Quatevia.PIVOINE.SERVICE
             File.Delete(OutputDir + "\\" + VAR_RPS);
             using (StreamWriter swFix = new StreamWriter(OutputDir + "\\" + FIX_RPS, false, System.Text.Encoding.Default))
             using (StreamWriter swVar = new StreamWriter(OutputDir + "\\" + VAR_RPS, false, System.Text.Encoding.Default))
-            using (StreamReader swRIM = new StreamReader(FileToProcess, System.Text.Encoding.Default))
+            using (StreamReader srRIM = new StreamReader(FileToProcess, System.Text.Encoding.Default))
             try
             {
                 string VersionFormat = string.Empty;
 
                 string rim = string.Empty;
-                while ((rim = swRIM.ReadLine()) != null)
+                while ((rim = srRIM.ReadLine()) != null)
                 {
                     NbLu++;
                     if (rim.Length == 0)
@@ -185,7 +185,7 @@ namespace Quatevia.PIVOINE.SERVICE
             }
             finally
             {
-                swRIM.Close();
+                srRIM.Close();
                 swVar.Close();
                 swFix.Close();
             }

@@ -33,10 +33,10 @@ namespace Quatevia.PIVOINE.SERVICE
         /// <summary>
         /// Constructeur
         /// </summary>
-        /// <param name="CheminFichierConfig">chemin complet du fichier de config"</param>
-        public UtileConfig(string CheminFichierConfig)
+        /// <param name="FichierConfig">contenu XML du fichier de config</param>
+        public UtileConfig(string FichierConfig)
         {
-            this.chargeFichierConfig(CheminFichierConfig);
+            this.chargeFichierConfig(FichierConfig);
         }
 
         /// <summary>
