@@ -186,7 +186,7 @@ namespace Quatevia.PIVOINE.SERVICE
             StreamReader fileerr = null;
             try
             {
-                BDLib base_locale = new BDLib(this.ConnectionString);
+                new BDLib(this.ConnectionString);
 
                 format_fic_sep = new CCtrlFmtFicSep(this.FileFormatDescriptionFix);
 

@@ -351,7 +351,7 @@ namespace Quatevia.PIVOINE.SERVICE
         public bool verifFINESS(string String2Control, TypeControle type)
         {
             int ofs;
-            if (this.Statut == "1")
+            if (this.Statut == ParametreIni.STATUT_DGF)
             {
                 ofs = 0;
             }

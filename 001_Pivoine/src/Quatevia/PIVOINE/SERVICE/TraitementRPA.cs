@@ -92,11 +92,11 @@ namespace Quatevia.PIVOINE.SERVICE
                 
                 if(_bdgf)
                 {
-                    p.Statut = "1";
+                    p.Statut = ParametreIni.STATUT_DGF;
                 }
                 else
                 {
-                    p.Statut = "2";
+                    p.Statut = ParametreIni.STATUT_OQN;
                 }
 
                 //Longueur du fichier de sortie des 
