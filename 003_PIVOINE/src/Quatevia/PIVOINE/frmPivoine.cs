@@ -948,7 +948,7 @@ namespace Quatevia.PIVOINE
             try
             {
                 UtileConfig _configure = new UtileConfig(Resources.Parametre);
-                string[] sAnnee = _configure.GetGroupeValeur("ComboAnnee");
+                string[] sAnnee = _configure.GetGroupeValeur(UtileConfig.ComboAnnee);
 
                 foreach (string anneeTraitement in sAnnee)
                 {
@@ -973,7 +973,7 @@ namespace Quatevia.PIVOINE
             try
             {
                 UtileConfig _configure = new UtileConfig(Resources.Parametre);
-                string[] sMois = _configure.GetGroupeValeur("ComboMois");
+                string[] sMois = _configure.GetGroupeValeur(UtileConfig.ComboMois);
 
                 foreach (string moisTraitement in sMois)
                 {
@@ -1692,7 +1692,7 @@ namespace Quatevia.PIVOINE
 
         #endregion
 
-        #region FratachCode
+        #region Code généré par le Concepteur Windows Form
 
          
         /// <summary>
